@@ -9,12 +9,16 @@ using GarroLio.Lunar.Blazor.Portfolio.Client.Services;
 using CloudNimble.EasyAF.Configuration;
 using GarroLio.Lunar.Core;
 using Microsoft.AspNetCore.SignalR.Client;
-using GarroLio.Lunar.Blazor.Portfolio.Client.Providers;
 using Mv = MetaMask.Blazor.MetaMaskService;
 using CloudNimble.Alexis.Auth.Blazor.WebAssembly;
 using Microsoft.FeatureManagement;
 using Havit.Blazor.Components.Web;
-using Havit.Blazor.Components.Web.Bootstrap;
+using CloudNimble.BlazorEssentials;
+using CloudNimble.EasyAF.OData;
+using MetaMask.Blazor;
+using Microsoft.Extensions.Configuration;
+using Nethereum.RPC.NonceServices;
+using Nethereum.Web3;
 
 namespace GarroLio.Lunar.Blazor.Portfolio.Client
 {
@@ -28,6 +32,10 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
             builder.RootComponents.Add<HeadOutlet>("head::after");
             builder.RootComponents.Add<App>("#app");
 
+            // AppRoot and ApiRoot come from wwwroot/appsettings.json.
+            builder.Services.AddSingleton(builder.Configuration.Get<ConfigurationBase>());
+            builder.Services.AddSingleton<StateHasChangedConfig>();
+            builder.Services.AddSingleton<ApiClient>();
             builder.Services.AddSingleton<LunarAppState>();
             // One hub connection for the whole app, built lazily on first resolve and reading
             // AppRoot from ConfigurationBase.
@@ -50,11 +58,16 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
             {
                 h.BaseAddress = new Uri(s.GetService<ConfigurationBase>().ApiRoot);
             }).AddHttpMessageHandler<IncludeRequestCredentialsMessageHandler>();
+            builder.Services.AddTransient<IncludeRequestCredentialsMessageHandler>();
+
+            builder.Services.AddSingleton(new IWeb3Factory(url => new Web3(url)));
+            builder.Services.AddSingleton(new INonceServiceFactory((account, client) => new InMemoryNonceService(account, client)));
 
             builder.Services.AddScoped<TokenOnrampTemplate>();
 
             builder.Services.AddScoped<ContractHubService>();
             builder.Services.AddScoped<Mv>();
+            builder.Services.AddScoped<IMetaMaskService>(serviceProviders => serviceProviders.GetService<Mv>());
             builder.Services.AddAlexisWasmAuth<AlexisWebAssemblyAuthenticationStateProvider>();
             // Needed by AuthorizeRouteView and CascadingAuthenticationState in App.
             builder.Services.AddAuthorizationCore();
@@ -69,6 +82,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
             builder.Services.AddScoped<Services.RampApiWidget>();
             builder.Services.AddScoped<ViewModels.AppViewModel>();
             builder.Services.AddScoped<ViewModels.IndexViewModel>();
+            builder.Services.AddScoped<ViewModels.HelpCenterViewModel>();
             builder.Services.AddScoped<GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels.OnrampViewModel>();
             builder.Services.AddScoped<GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels.AnalyzeViewModel>();
             builder.Services.AddScoped<GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels.TradeViewModel>();

@@ -1,4 +1,3 @@
-using CloudNimble.BlazorEssentials.Layouts;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
 using Microsoft.AspNetCore.Components.WebAssembly.Http;

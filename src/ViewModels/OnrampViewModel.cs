@@ -1,0 +1,10 @@
+namespace GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels
+{
+
+	/// <summary>
+	/// The view model for the <see cref="Pages.Onramp"/> page; registered in Program, not injected yet.
+	/// </summary>
+	public class OnrampViewModel
+	{
+	}
+}
