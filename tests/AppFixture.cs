@@ -74,11 +74,20 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Tests
 		{
 			var page = await OpenAsync(path, errors);
 			await page.WaitForSelectorAsync("#signin");
+			await FillInSignInAsync(page, roles, picture);
+			return page;
+		}
+
+		/// <summary>
+		/// Fills in the stand-in sign-in form shown on the page, signs in, and waits for the app to load
+		/// again at the return address.
+		/// </summary>
+		public static async Task FillInSignInAsync(IPage page, string roles = "user", string picture = "")
+		{
 			await page.TypeAsync("#name", "Ada");
 			await page.TypeAsync("#roles", roles);
 			await page.TypeAsync("#picture", picture);
 			await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("#signin"));
-			return page;
 		}
 
 		public static Task WaitForTextAsync(IPage page, string text)

@@ -29,9 +29,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Tests
 			await page.WaitForSelectorAsync("#signin");
 			Assert.StartsWith(app.BaseUrl + "authentication/login", page.Url);
 
-			await page.TypeAsync("#name", "Ada");
-			await page.TypeAsync("#roles", "user");
-			await Task.WhenAll(page.WaitForNavigationAsync(), page.ClickAsync("#signin"));
+			await AppFixture.FillInSignInAsync(page);
 			await AppFixture.WaitForTextAsync(page, "The Lowdown");
 			Assert.Equal(app.BaseUrl + "Trade", page.Url);
 			Assert.DoesNotContain(errors, e => e.Contains("Unhandled"));
