@@ -49,7 +49,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Tests
 			this.hub = hub;
 		}
 
-		private class TestNavigationManager : NavigationManager
+		internal class TestNavigationManager : NavigationManager
 		{
 			public TestNavigationManager()
 			{

@@ -18,7 +18,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels
 	/// <summary>
 	/// The view model for the <see cref="Pages.Index"/> page.
 	/// </summary>
-	public class IndexViewModel : ViewModelBase<ConfigurationBase, LunarAppState>
+	public class IndexViewModel : ViewModelBase<ConfigurationBase, LunarAppState>, IDisposable
 	{
 
 		#region Properties
@@ -47,6 +47,8 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels
 		{
 			Ensure.ArgumentNotNull(httpClientFactory, nameof(httpClientFactory));
 			Ensure.ArgumentNotNull(appState, nameof(appState));
+			MetaMaskService = metaMaskService;
+			HubConnection = hubConnection;
 			// This subscribes to the shared app state. Dispose must unsubscribe, or the app state
 			// keeps this view model reachable.
 			AppState.PropertyChanged += AppState_PropertyChanged;
@@ -82,8 +84,8 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.ViewModels
 		/// <inheritdoc />
 		public new void Dispose()
 		{
-			// Because Dispose is declared with "new", this unsubscribe logic runs only when called
-			// through the IndexViewModel type, not through the base type or interface.
+			// The class re-implements IDisposable, so the container's Dispose through the interface
+			// runs this "new" method and its unsubscribe logic.
 			base.Dispose();
 			AppState.PropertyChanged -= AppState_PropertyChanged;
 			IMetaMaskService.AccountChangedEvent -= MetaMaskService_AccountChangedEvent;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Security.Claims;
 using System.Threading.Tasks;
@@ -14,7 +15,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout;
 /// Page header: shows the current page title and the user's avatar, whose dropdown offers sign-out.
 /// Re-renders whenever the shared app state raises PropertyChanged.
 /// </summary>
-public class Header : ComponentBase
+public class Header : ComponentBase, IDisposable
 {
 
     #region Fields
@@ -125,8 +126,8 @@ public class Header : ComponentBase
     }
 
     /// <summary>
-    /// Only subscribes; Dispose removes the handler. The component does not declare IDisposable, so
-    /// shown code gives no proof that Dispose is ever called by the framework.
+    /// Only subscribes; Dispose, which the renderer calls when the component is removed, removes
+    /// the handler.
     /// </summary>
     protected override async Task OnInitializedAsync()
     {

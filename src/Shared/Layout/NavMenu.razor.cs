@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using GarroLio.Lunar.Blazor.Common.Controls;
@@ -12,9 +14,15 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout;
 /// Side menu: lists the nav items the signed-in user may see, grouped by category with a heading
 /// per named category. Nothing shows when unauthorized.
 /// </summary>
-public class NavMenu : ComponentBase
+public class NavMenu : ComponentBase, IDisposable
 {
     #region Fields
+
+    /// <summary>
+    /// Kept in a field so Dispose can remove the same delegate.
+    /// </summary>
+    private PropertyChangedEventHandler stateChangedHandler;
+
     #endregion
 
 
@@ -114,12 +122,12 @@ public class NavMenu : ComponentBase
     }
     protected override async Task OnInitializedAsync()
     {
-        // This anonymous handler is never removed, so the app state keeps a reference to this
-        // component after it leaves the page.
-        appState.PropertyChanged += (sender, e) =>
+        // Dispose removes this handler when the component leaves the page.
+        stateChangedHandler = (sender, e) =>
         {
             StateHasChanged();
         };
+        appState.PropertyChanged += stateChangedHandler;
 
         await Task.FromResult(0);
     }
@@ -137,6 +145,18 @@ public class NavMenu : ComponentBase
             await JS.InvokeVoidAsync("window.KTMenu.init");
             await JS.InvokeVoidAsync("window.KTLayoutAside.init");
         }
+    }
+
+    #endregion
+
+    #region Dispose
+
+    /// <summary>
+    /// Lets go of the shared app state, which outlives this component.
+    /// </summary>
+    public void Dispose()
+    {
+        appState.PropertyChanged -= stateChangedHandler;
     }
 
     #endregion

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using System;
+using System.ComponentModel;
 using System.Threading.Tasks;
 using GarroLio.Lunar.Blazor.Common;
 using Microsoft.AspNetCore.Components;
@@ -15,7 +17,7 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout
     /// are string constants, and only the outer frame and the wallet picker are real render-tree
     /// elements.
     /// </summary>
-    public class WalletDrawer : ComponentBase
+    public class WalletDrawer : ComponentBase, IDisposable
     {
 
         #region Markup
@@ -388,6 +390,15 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout
 
         #endregion
 
+        #region Fields
+
+        /// <summary>
+        /// Kept in a field so Dispose can remove the same delegate.
+        /// </summary>
+        private PropertyChangedEventHandler stateChangedHandler;
+
+        #endregion
+
         #region Injected Properties
 
         /// <summary>
@@ -408,11 +419,12 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout
         protected override async Task OnInitializedAsync()
         {
             // Any property change on the shared app state triggers a full redraw of the drawer.
-            // OnAfterRenderAsync then re-runs every script initialiser.
-            appState.PropertyChanged += (sender, e) =>
+            // OnAfterRenderAsync then re-runs every script initialiser. Dispose removes the handler.
+            stateChangedHandler = (sender, e) =>
             {
                 StateHasChanged();
             };
+            appState.PropertyChanged += stateChangedHandler;
 
             // The method has no real asynchronous work. This await completes at once.
             await Task.FromResult(0);
@@ -539,6 +551,18 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout
 
             // This closes the kt_aside_secondary root opened at the start of the method.
             builder.CloseElement();
+        }
+
+        #endregion
+
+        #region Dispose
+
+        /// <summary>
+        /// Lets go of the shared app state, which outlives this component.
+        /// </summary>
+        public void Dispose()
+        {
+            appState.PropertyChanged -= stateChangedHandler;
         }
 
         #endregion
