@@ -90,13 +90,9 @@ public class Header : ComponentBase, IDisposable
         __builder.AddAttribute(30, "data-kt-menu-attach", "parent");
         __builder.AddAttribute(31, "data-kt-menu-placement", "bottom-end");
         __builder.OpenElement(32, "img");
-        RenderTreeBuilder __builder2 = __builder;
-        int __seq = 33;
-        string __field = "src";
         // Falls back to the blank astronaut image when there is no principal or no "picture"
         // claim.
-        var __arg0 = appState.ClaimsPrincipal?.GetClaimValue("picture") ?? "/images/Lunar.ProfileIcon.BlankAstronaut.svg";
-        __builder2.AddAttribute(__seq, __field, __arg0);
+        __builder.AddAttribute(33, "src", appState.ClaimsPrincipal?.GetClaimValue("picture") ?? "/images/Lunar.ProfileIcon.BlankAstronaut.svg");
         // Clearing onerror first stops an endless error loop if the fallback image also fails to
         // load.
         __builder.AddAttribute(34, "onerror", "(function(el) { el.onerror = ''; el.src = 'assets/media/coins/lunar.svg'; })(this)");

@@ -51,12 +51,8 @@ public class TopBar : ComponentBase
         __builder.AddAttribute(11, "data-kt-menu-placement", "bottom-end");
         __builder.AddAttribute(12, "data-kt-menu-flip", "bottom");
         __builder.OpenElement(13, "img");
-        RenderTreeBuilder __builder2 = __builder;
-        int __seq = 14;
-        string __field = "src";
         // Null principal or missing claim gives the default avatar.
-        var __arg0 = appState.ClaimsPrincipal?.GetClaimValue("picture") ?? defaultAvatarUrl;
-        __builder2.AddAttribute(__seq, __field, __arg0);
+        __builder.AddAttribute(14, "src", appState.ClaimsPrincipal?.GetClaimValue("picture") ?? defaultAvatarUrl);
         // The URL is spliced into inline script; it must never contain a single quote or the
         // handler breaks. onerror is cleared first so a failing fallback cannot loop.
         __builder.AddAttribute(15, "onerror", "(function(el) { el.onerror = ''; el.src = '" + defaultAvatarUrl + "'; })(this)");
