@@ -9,7 +9,6 @@ using GarroLio.Lunar.Blazor.Portfolio.Client.Services;
 using CloudNimble.EasyAF.Configuration;
 using GarroLio.Lunar.Core;
 using Microsoft.AspNetCore.SignalR.Client;
-using Mv = MetaMask.Blazor.MetaMaskService;
 using CloudNimble.Alexis.Auth.Blazor.WebAssembly;
 using Microsoft.FeatureManagement;
 using Havit.Blazor.Components.Web;
@@ -66,8 +65,8 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
             builder.Services.AddScoped<TokenOnrampTemplate>();
 
             builder.Services.AddScoped<ContractHubService>();
-            builder.Services.AddScoped<Mv>();
-            builder.Services.AddScoped<IMetaMaskService>(serviceProviders => serviceProviders.GetService<Mv>());
+            builder.Services.AddScoped<MetaMaskService>();
+            builder.Services.AddScoped<IMetaMaskService>(serviceProviders => serviceProviders.GetService<MetaMaskService>());
             builder.Services.AddAlexisWasmAuth<AlexisWebAssemblyAuthenticationStateProvider>();
             // Needed by AuthorizeRouteView and CascadingAuthenticationState in App.
             builder.Services.AddAuthorizationCore();
