@@ -78,4 +78,3 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
         }
     }
 }
-#pragma warning restore 1591

@@ -16,4 +16,3 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client
         }
     }
 }
-#pragma warning restore 1591

@@ -13,4 +13,3 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared
         }
     }
 }
-#pragma warning restore 1591

@@ -65,7 +65,6 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared
             __builder.OpenComponent<global::GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout.ScrollTop>(32);
             __builder.CloseComponent();
         }
-        #pragma warning restore 1998
  [Inject] IndexViewModel viewModel { get; set; }
 
  [Inject] IJSRuntime JS { get; set; }
@@ -108,4 +107,3 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared
         public void Dispose() { }
     }
 }
-#pragma warning restore 1591

@@ -9,4 +9,3 @@ namespace GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout
         }
     }
 }
-#pragma warning restore 1591

@@ -23,4 +23,3 @@ namespace __Blazor.GarroLio.Lunar.Blazor.Portfolio.Client.Shared.Layout.NavMenu
         }
     }
 }
-#pragma warning restore 1591
